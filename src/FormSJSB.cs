@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic; //泛型用
+using System.Data;
 using System.Data.OleDb;
 using System.Drawing.Imaging;
+using System.IO;
 using System.Net.NetworkInformation;
 using System.Web;
 using System.Windows.Forms;
@@ -9,12 +11,97 @@ using Aliyun.OSS;
 using Aliyun.OSS.Util;
 using ZXing;
 using ZXing.QrCode;
+using MySqlConnector;
 
 
 namespace HTTPScan
 {
     public partial class Formsjsb : Form
     {
+        private bool btjflag = false;
+        private string sbdgsname = "";
+
+        public Formsjsb()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// 按条件查询：comboBox1 为考生号前缀，空为全部。
+        /// </summary>
+        private void button1_Click(object sender, EventArgs e)
+        {
+            string strsql = string.Format("select p.ksh, p.xm, p.kch, pp.sbbz from {0}.t_{1}_{2}_kmcjb p, {0}.t_{1}_{2}_smb pp where p.bmh = pp.bmh and p.ksh like @ksh order by p.ksh", getpara.strDatabase, getpara.scurksdm, getpara.scurkmdm);
+            try
+            {
+                using (MySqlConnection conn = new MySqlConnection(getpara.sconn))
+                {
+                    MySqlDataAdapter da = new MySqlDataAdapter(strsql, conn);
+                    da.SelectCommand.Parameters.AddWithValue("@ksh", comboBox1.Text + "%");
+                    DataTable dt = new DataTable();
+                    da.Fill(dt);
+                    dataGridView2.Rows.Clear();
+                    foreach (DataRow row in dt.Rows)
+                    {
+                        dataGridView2.Rows.Add(row.ItemArray);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// 在一个事务中执行全部语句，出错则回滚并提示。
+        /// </summary>
+        private bool runupdatesqls(List<string> sqllist)
+        {
+            using (MySqlConnection conn = new MySqlConnection(getpara.sconn))
+            {
+                MySqlTransaction trans = null;
+                try
+                {
+                    conn.Open();
+                    trans = conn.BeginTransaction();
+                    foreach (string strsql in sqllist)
+                    {
+                        MySqlCommand cmd = new MySqlCommand(strsql, conn, trans);
+                        cmd.ExecuteNonQuery();
+                    }
+                    trans.Commit();
+                    return true;
+                }
+                catch (Exception ex)
+                {
+                    if (trans != null)
+                    {
+                        trans.Rollback();
+                    }
+                    MessageBox.Show(ex.Message);
+                    return false;
+                }
+            }
+        }
+
+        /// <summary>
+        /// 上传本地格式文件到图像服务器：先发送 BDGS,文件名,长度 一行，再发送文件内容。
+        /// </summary>
+        private bool sendbuffile(string sfile)
+        {
+            byte[] bdata;
+            try
+            {
+                bdata = File.ReadAllBytes(sfile);
+            }
+            catch
+            {
+                return false;
+            }
+            sbdgsname = Path.GetFileName(sfile);
+            return gvar.sendcmdtoserver(string.Format("BDGS,{0},{1}", sbdgsname, bdata.Length), bdata);
+        }
 
 
         private void 自适应差异识别ToolStripMenuItem_Click(object sender, EventArgs e)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Linq;
@@ -15,6 +16,73 @@ namespace HTTPScan
 {
     public partial class FormScan : Form
     {
+        public static string KGTSBFS = ConfigurationManager.AppSettings["KGTSBFS"];//重新识别方式
+        int Code_Use = Convert.ToInt32(ConfigurationManager.AppSettings["Code_Use"]);
+
+        public FormScan()
+        {
+            InitializeComponent();
+        }
+
+        private void FormScan_Load(object sender, EventArgs e)
+        {
+            if (checkdogsno(getpara.ssysno) != 0)
+            {
+                MessageBox.Show("USB加密狗与系统序列号不符！");
+                this.Close();
+                return;
+            }
+            this.Text = string.Format("{0} {1}", this.Text, checksysno(getpara.ssysno));
+        }
+
+        /// <summary>
+        /// 扫描：读取扫描目录中的 scan.json，每张一行。
+        /// </summary>
+        private void button1_Click(object sender, EventArgs e)
+        {
+            string sfile = Path.Combine(getpara.sscandir, "scan.json");
+            if (!File.Exists(sfile))
+            {
+                MessageBox.Show(string.Format("扫描目录中没有{0}", sfile));
+                return;
+            }
+            List<Dictionary<string, string>> lsheets = JsonConvert.DeserializeObject<List<Dictionary<string, string>>>(File.ReadAllText(sfile));
+            dataGridView1.Rows.Clear();
+            foreach (Dictionary<string, string> dsheet in lsheets)
+            {
+                int irow = dataGridView1.Rows.Add();
+                foreach (DataGridViewColumn col in dataGridView1.Columns)
+                {
+                    string sval;
+                    if (!dsheet.TryGetValue(col.Name, out sval))
+                    {
+                        sval = (col.Name == "ymwz" || col.Name == "gjzzjbz") ? "0" : "";
+                    }
+                    dataGridView1.Rows[irow].Cells[col.Index].Value = sval;
+                }
+            }
+        }
+
+        private void button2_Click(object sender, EventArgs e)
+        {
+            if (checkmpage(true))
+            {
+                MessageBox.Show("检查通过");
+            }
+        }
+
+        /// <summary>
+        /// 两个页码串（如 "1,2,5,6,3,4,"）所含页码相同则为 true，与顺序无关。
+        /// </summary>
+        private bool scmp(string s1, string s2)
+        {
+            List<string> l1 = s1.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+            List<string> l2 = s2.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+            l1.Sort();
+            l2.Sort();
+            return l1.SequenceEqual(l2);
+        }
+
         /// <summary>
         /// Checks the scanned rows, renumbers and groups them per candidate, and copies page images
         /// under the first sheet's file names. It writes to grid cells and to disk as it goes, so a
