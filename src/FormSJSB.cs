@@ -124,6 +124,11 @@ namespace HTTPScan
                     formver.ShowDialog();
                     if (formver.bLogin)
                     {
+                        if (dataGridView2.SelectedRows.Count == 0)
+                        {
+                            MessageBox.Show("请先选中要重新识别的记录");
+                            return;
+                        }
 
                         string sids = "(";
                         foreach (DataGridViewRow dr in dataGridView2.SelectedRows)
@@ -137,9 +142,8 @@ namespace HTTPScan
                         }
 
                         // Cuts the trailing comma from "(" plus one quoted key and a comma per
-                        // row, so two selected keys A and B give ('A','B'). With no selected rows
-                        // the string is only "(", and removing one character leaves "", so the
-                        // clause ends as "in )".
+                        // row, so two selected keys A and B give ('A','B'). At least one row is
+                        // selected here, so the list is never empty.
                         sids = sids.Substring(0, (sids.Length - 1)) + ")";
                         // Only sheets with sbbz below '3' are reset. The kmcjb table is joined on
                         // bmh so that the selection, made by ksh, reaches the matching rows of the
@@ -203,6 +207,11 @@ namespace HTTPScan
                 formver.ShowDialog();
                 if (formver.bLogin)
                 {
+                    if (dataGridView2.SelectedRows.Count == 0)
+                    {
+                        MessageBox.Show("请先选中要重新识别的记录");
+                        return;
+                    }
                     sbdgsname = "";
                     if (formver.bbdgs == true)
                     {

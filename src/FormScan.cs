@@ -458,8 +458,8 @@ namespace HTTPScan
                     }
 
                     // Fewer than three sheets where three or more are expected is accepted only if
-                    // the user confirms and FormVermm reports bLogin. With bdiserr false, this
-                    // check leaves bret unchanged.
+                    // the user confirms and FormVermm reports bLogin; accepting it leaves a failure
+                    // found earlier in place. With bdiserr false, this check leaves bret unchanged.
                     if ( getpara.icurkmsheetcnt>=3 && j < 3)
                     {
                         string serr = string.Format("第{0}行扫描少于3张，请核对：{1}", m + 1, slispagenum1);
@@ -472,14 +472,11 @@ namespace HTTPScan
                                 FormVermm fv = new FormVermm();
                                 fv.StartPosition = FormStartPosition.CenterParent;
                                 fv.ShowDialog();
-                                if (fv.bLogin)
-                                {
-                                    bret = true;
-                                }
-                                else
+                                if (!fv.bLogin)
                                 {
                                     bret = false;
                                 }
+                                fv.Dispose();
                             }
                             else
                             {

@@ -18,6 +18,7 @@ namespace HTTPScan.Tests
         FormScan form = new FormScan();
         string dir = Path.Combine(Path.GetTempPath(), "httpscan_" + Guid.NewGuid().ToString("N"));
         DataGridView grid;
+        string answer = "No";
 
         public FormScanTests()
         {
@@ -59,7 +60,7 @@ namespace HTTPScan.Tests
             File.WriteAllText(Path.Combine(dir, "scan.json"), JsonConvert.SerializeObject(ls));
             ui.call(ui.get<Button>(form, "button1"), "OnClick", EventArgs.Empty);
             Assert.Equal(sheets.Length, grid.RowCount);
-            return ui.answering(() => ui.call(ui.get<Button>(form, "button2"), "OnClick", EventArgs.Empty), answer: "No");
+            return ui.answering(() => ui.call(ui.get<Button>(form, "button2"), "OnClick", EventArgs.Empty), answer: answer);
         }
 
         string page(string name)
@@ -82,6 +83,15 @@ namespace HTTPScan.Tests
             Assert.Contains("第1行扫描不完整1,2,5,6,", messages);
             Assert.DoesNotContain("检查通过", messages);
             Assert.Equal(Color.Yellow, grid.Rows[0].DefaultCellStyle.BackColor);
+        }
+
+        [Fact]
+        public void a_short_row_confirmed_with_the_password_still_fails_when_a_sheet_is_missing()
+        {
+            answer = "Yes";
+            List<string> messages = scan_and_check("26010001|1,2,|9", "26010001|5,6,|9");
+            Assert.Contains("少于3张确定要提交吗", messages);
+            Assert.DoesNotContain("检查通过", messages);
         }
 
         [Fact]
