@@ -289,13 +289,13 @@ namespace HTTPScan
         }
 
         /// <summary>
-        /// Image formats collected in one set for membership tests. The duplicate Undefined entry
-        /// adds nothing, because a set keeps one copy.
+        /// Image formats collected in one set for membership tests. Undefined and DontCare share
+        /// one value, so the set keeps one copy of it.
         /// </summary>
         private static readonly HashSet<PixelFormat> indexedPixelFormats = new HashSet<PixelFormat>
         {
                 PixelFormat.Undefined,
-                PixelFormat.Undefined,
+                PixelFormat.DontCare,
                 PixelFormat.Format16bppArgb1555, PixelFormat.Format1bppIndexed,
                 PixelFormat.Format4bppIndexed, PixelFormat.Format8bppIndexed
         };
