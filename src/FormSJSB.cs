@@ -110,7 +110,6 @@ namespace HTTPScan
             btjflag = false;
             string strsql = "";
             List<string> sqllist = new List<string>();//定义sql语句集合
-            sqllist.Clear();
             #region
             // When the grid holds queried rows, only the selected rows are reset, and the method
             // returns without reaching the whole-subject path below.
@@ -144,11 +143,11 @@ namespace HTTPScan
                         // Cuts the trailing comma from "(" plus one quoted key and a comma per
                         // row, so two selected keys A and B give ('A','B'). At least one row is
                         // selected here, so the list is never empty.
-                        sids = sids.Substring(0, (sids.Length - 1)) + ")";
+                        sids = sids.Substring(0, sids.Length - 1) + ")";
                         // Only sheets with sbbz below '3' are reset. The kmcjb table is joined on
                         // bmh so that the selection, made by ksh, reaches the matching rows of the
                         // smb table.
-                        strsql = string.Format("update {0}.t_{1}_{2}_kmcjb p,{0}.t_{1}_{2}_smb pp set pp.sbbz_h = '0',pp.OMR_H = null,pp.sbxcid_h = null where pp.sbbz <'3' and p.bmh = pp.bmh and ksh in {3}", new object[] { getpara.strDatabase, getpara.scurksdm, getpara.scurkmdm, sids });
+                        strsql = string.Format("update {0}.t_{1}_{2}_kmcjb p,{0}.t_{1}_{2}_smb pp set pp.sbbz_h = '0',pp.OMR_H = null,pp.sbxcid_h = null where pp.sbbz <'3' and p.bmh = pp.bmh and ksh in {3}", getpara.strDatabase, getpara.scurksdm, getpara.scurkmdm, sids);
                         sqllist.Add(strsql);
                         // The reset runs before the server command is sent, so the new recognition
                         // pass reads the cleared sbbz_h state.
@@ -197,7 +196,6 @@ namespace HTTPScan
             string sqlss = string.Format("您确定要重新识别[Omr_H]选中的记录吗?重新识别将清除原来所有的工作!", comboBox1.Text);
             string strsql = "";
             List<string> sqllist = new List<string>();//定义sql语句集合
-            sqllist.Clear();
             DialogResult result1 = MessageBox.Show(this, sqlss, "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
             if (result1 == DialogResult.Yes)
             {
@@ -213,7 +211,7 @@ namespace HTTPScan
                         return;
                     }
                     sbdgsname = "";
-                    if (formver.bbdgs == true)
+                    if (formver.bbdgs)
                     {
                         // The local layout is uploaded first. If the upload fails, the method
                         // returns before the database is touched or the server is contacted.
@@ -232,10 +230,10 @@ namespace HTTPScan
                         string smss = dr.Cells[3].Value.ToString();
                     }
 
-                    sids = sids.Substring(0, (sids.Length - 1)) + ")";
+                    sids = sids.Substring(0, sids.Length - 1) + ")";
                     // Unlike the adaptive reset, this statement leaves OMR_H as it is and clears
                     // only sbbz_H and sbxcid_H.
-                    strsql = string.Format("update {0}.t_{1}_{2}_kmcjb p,{0}.t_{1}_{2}_smb pp set pp.sbbz_H = '0',pp.sbxcid_H = null where pp.sbbz <'3' and p.bmh = pp.bmh and ksh in {3}", new object[] { getpara.strDatabase, getpara.scurksdm, getpara.scurkmdm, sids });
+                    strsql = string.Format("update {0}.t_{1}_{2}_kmcjb p,{0}.t_{1}_{2}_smb pp set pp.sbbz_H = '0',pp.sbxcid_H = null where pp.sbbz <'3' and p.bmh = pp.bmh and ksh in {3}", getpara.strDatabase, getpara.scurksdm, getpara.scurkmdm, sids);
                     sqllist.Add(strsql);
                     runupdatesqls(sqllist);
                     // This REG command is replaced in each KGTSBFS branch. For any other KGTSBFS

@@ -116,7 +116,6 @@ namespace HTTPScan
                         string bz = dataGridView1.Rows[k].Cells["sbbz"].Value.ToString();
                         if (bz == "9")
                         {
-                            i = 0;
                             j = 1;
                             for (i = k + 1; i < dataGridView1.RowCount; i++)
                             {
@@ -125,8 +124,8 @@ namespace HTTPScan
                                     j++;
                                     // The jth sheet holds pages 2j-1 and 2j. With j = 2 the files
                                     // become "_3.jpg" and "_4.jpg".
-                                    string fn1 = "_" + ((j) * 2 - 1).ToString() + ".jpg";
-                                    string fn2 = "_" + ((j) * 2 - 0).ToString() + ".jpg";
+                                    string fn1 = "_" + (j * 2 - 1).ToString() + ".jpg";
+                                    string fn2 = "_" + (j * 2).ToString() + ".jpg";
                                     string s1fn = dataGridView1.Rows[i].Cells[1].Value.ToString();
                                     string s2fn = dataGridView1.Rows[i].Cells[2].Value.ToString();
                                     // Target names come from the first row's image paths by
@@ -171,7 +170,6 @@ namespace HTTPScan
                         string bz = dataGridView1.Rows[k].Cells["sbbz"].Value.ToString();
                         if (bz == "9")
                         {
-                            i = 0;
                             j = 1;
                             for (i = k + 1; i < dataGridView1.RowCount; i++)
                             {
@@ -344,7 +342,6 @@ namespace HTTPScan
                     slispagenum1 = spagenum;
                     j = 1;
                     List<string> lsi = new List<string>();
-                    lsi.Clear();
                     for (i = 0; i < dataGridView1.RowCount; i++)
                     {
                         // Rows already claimed by an earlier group are skipped.
@@ -394,7 +391,7 @@ namespace HTTPScan
                                             dataGridView1.Rows[m].Cells["ymwz"].Value = "1";
                                             for (int i1 = 0; i1 < lsi.Count; i1++)
                                             {
-                                                int ind = Convert.ToInt32(lsi[i1].ToString());
+                                                int ind = Convert.ToInt32(lsi[i1]);
                                                 dataGridView1.Rows[ind].Cells["ymwz"].Value = "1";
                                                 string[] pages = dataGridView1.Rows[ind].Cells["pagenum"].Value.ToString().Split(',');
                                                 string fn1 = "_" + pages[0] + ".jpg";
