@@ -136,8 +136,6 @@ namespace HTTPScan
                             // Each key goes through EscapeSqlValue before it is quoted, because
                             // the key is pasted straight into the IN list of the update statement.
                             sids = sids + "'" + EscapeSqlValue(sksh) + "',";
-                            string skch = dr.Cells[2].Value.ToString();
-                            string smss = dr.Cells[3].Value.ToString();
                         }
 
                         // Cuts the trailing comma from "(" plus one quoted key and a comma per
@@ -226,8 +224,6 @@ namespace HTTPScan
                     {
                         string sksh = dr.Cells[0].Value.ToString();
                         sids = sids + "'" + EscapeSqlValue(sksh) + "',";
-                        string skch = dr.Cells[2].Value.ToString();
-                        string smss = dr.Cells[3].Value.ToString();
                     }
 
                     sids = sids.Substring(0, sids.Length - 1) + ")";

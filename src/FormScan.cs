@@ -112,7 +112,6 @@ namespace HTTPScan
                     if (ss == "0")
                     {
                         string ksh = dataGridView1.Rows[k].Cells["sbksh"].Value.ToString();
-                        string page = dataGridView1.Rows[k].Cells["pagenum"].Value.ToString();
                         string bz = dataGridView1.Rows[k].Cells["sbbz"].Value.ToString();
                         if (bz == "9")
                         {
@@ -166,7 +165,6 @@ namespace HTTPScan
                     if (ss == "0")
                     {
                         string ksh = dataGridView1.Rows[k].Cells["sbksh"].Value.ToString();
-                        string page = dataGridView1.Rows[k].Cells["pagenum"].Value.ToString();
                         string bz = dataGridView1.Rows[k].Cells["sbbz"].Value.ToString();
                         if (bz == "9")
                         {
@@ -246,13 +244,9 @@ namespace HTTPScan
                         string ksh1 = dataGridView1.Rows[k - 3].Cells["sbksh"].Value.ToString();
                         string ksh2 = dataGridView1.Rows[k - 2].Cells["sbksh"].Value.ToString();
                         string ksh3 = dataGridView1.Rows[k - 1].Cells["sbksh"].Value.ToString();
-                        string ksh = dataGridView1.Rows[k].Cells["sbksh"].Value.ToString();
                         string ksh5 = dataGridView1.Rows[k + 1].Cells["sbksh"].Value.ToString();
 
                         string bz1 = dataGridView1.Rows[k - 3].Cells["sbbz"].Value.ToString();
-                        string bz2 = dataGridView1.Rows[k - 2].Cells["sbbz"].Value.ToString();
-                        string bz3 = dataGridView1.Rows[k - 1].Cells["sbbz"].Value.ToString();
-                        string bz = dataGridView1.Rows[k].Cells["sbbz"].Value.ToString();
                         string bz5 = dataGridView1.Rows[k + 1].Cells["sbbz"].Value.ToString();
 
                         string page1 = dataGridView1.Rows[k - 3].Cells["pagenum"].Value.ToString();
